@@ -1,0 +1,48 @@
+namespace Launcher {
+    using System;
+    using System.Windows.Forms;
+    using System.Diagnostics;
+    using System.Runtime.CompilerServices;
+    using System.Security.Principal;
+    using System.Threading;
+    using DrvSchool;
+
+    static class AppLauncher {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        [STAThread]
+        static void Main(string[] args) {
+            WindowsIdentity current = WindowsIdentity.GetCurrent();
+            Application.EnableVisualStyles();
+            WindowsPrincipal windowsPrincipal = new WindowsPrincipal(current);
+            if (windowsPrincipal.IsInRole(WindowsBuiltInRole.Administrator)) {
+                bool flag2;
+                // Named mutex shared across processes. flag2 is true only if this call created it,
+                // so a second running copy warns instead.
+                Mutex mutex = new Mutex(true, "DrvSchool", out flag2);
+                if (flag2) {
+                    Application.EnableVisualStyles();
+                    Application.SetCompatibleTextRenderingDefault(false);
+                    var login = new Login();
+                    login.ShowDialog();
+                    if (login.DialogResult == DialogResult.OK) {
+                        Application.Run(new Main(login.global));
+                    }
+                    else { return; }
+                    mutex.ReleaseMutex();
+                } else {
+                    MessageBox.Show("Драйвер уже запущен");
+                }
+            } else {
+                ProcessStartInfo processStartInfo = new ProcessStartInfo();
+                processStartInfo.FileName = Application.ExecutablePath;
+                processStartInfo.Arguments = string.Join(" ", args);
+                // The "runas" verb asks Windows for elevation. The elevated copy starts again from
+                // Main and passes the administrator check.
+                processStartInfo.Verb = "runas";
+                Process.Start(processStartInfo);
+                // This unelevated instance then returns from Main and ends.
+                Application.Exit();
+            }
+        }
+    }
+}
