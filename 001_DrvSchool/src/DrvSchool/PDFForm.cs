@@ -16,16 +16,32 @@ namespace DrvSchool
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public PDFForm(string url, string filetype)
 		{
+			InitializeComponent();
+			Text = url;
+			webBrowser1.Navigate(url);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void Dispose(bool disposing)
 		{
+			if (disposing && components != null)
+			{
+				components.Dispose();
+			}
+			base.Dispose(disposing);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void InitializeComponent()
 		{
+			webBrowser1 = new WebBrowser();
+			SuspendLayout();
+			webBrowser1.Dock = DockStyle.Fill;
+			webBrowser1.Name = "webBrowser1";
+			ClientSize = new System.Drawing.Size(900, 700);
+			Controls.Add(webBrowser1);
+			Name = "PDFForm";
+			ResumeLayout(false);
 		}
 	}
 }

@@ -1,7 +1,11 @@
+using System;
 using System.ComponentModel;
+using System.IO;
+using System.Net;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
+using Zalsanor;
 
 namespace DrvSchool
 {
@@ -27,11 +31,28 @@ namespace DrvSchool
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public fullscreen(string url_t, string type)
 		{
+			InitializeComponent();
+			Text = type;
+			targetUrl = url_t;
+			webBrowser1.Navigate(targetUrl);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void Button_Filedown(object sender, System.EventArgs e)
 		{
+			Uri uri = new Uri(targetUrl);
+			string folder = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
+			Directory.CreateDirectory(folder);
+			string file = Path.Combine(folder, Path.GetFileName(uri.LocalPath));
+			WebClient client = new WebClient();
+			// The page's session lives in the browser's cookies; the download sends them along.
+			string cookie = FullWebBrowserCookie.GetCookieInternal(uri, false);
+			if (cookie != null)
+			{
+				client.Headers[HttpRequestHeader.Cookie] = cookie;
+			}
+			client.DownloadFile(uri, file);
+			new Modal("Файл сохранён: " + file).ShowDialog();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -42,16 +63,49 @@ namespace DrvSchool
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void pictureBox2_Click(object sender, System.EventArgs e)
 		{
+			Close();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void Dispose(bool disposing)
 		{
+			if (disposing && components != null)
+			{
+				components.Dispose();
+			}
+			base.Dispose(disposing);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void InitializeComponent()
 		{
+			Button button1 = new Button();
+			webBrowser1 = new WebBrowser();
+			pictureBox1 = new PictureBox();
+			SuspendLayout();
+			button1.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+			button1.Location = new System.Drawing.Point(680, 8);
+			button1.Name = "button1";
+			button1.Size = new System.Drawing.Size(80, 28);
+			button1.Text = "Скачать";
+			button1.Click += Button_Filedown;
+			pictureBox1.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+			pictureBox1.BackColor = System.Drawing.Color.IndianRed;
+			pictureBox1.Cursor = Cursors.Hand;
+			pictureBox1.Location = new System.Drawing.Point(768, 8);
+			pictureBox1.Name = "pictureBox1";
+			pictureBox1.Size = new System.Drawing.Size(24, 24);
+			pictureBox1.Click += pictureBox2_Click;
+			webBrowser1.Dock = DockStyle.Fill;
+			webBrowser1.Name = "webBrowser1";
+			ClientSize = new System.Drawing.Size(800, 600);
+			Controls.Add(button1);
+			Controls.Add(pictureBox1);
+			Controls.Add(webBrowser1);
+			FormBorderStyle = FormBorderStyle.None;
+			Name = "fullscreen";
+			WindowState = FormWindowState.Maximized;
+			ResumeLayout(false);
 		}
 	}
 }

@@ -27,7 +27,11 @@ namespace DrvSchool.Properties
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				if (resourceMan == null)
+				{
+					resourceMan = new ResourceManager("DrvSchool.Properties.Resources", typeof(Resources).Assembly);
+				}
+				return resourceMan;
 			}
 		}
 
@@ -37,11 +41,12 @@ namespace DrvSchool.Properties
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return resourceCulture;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				resourceCulture = value;
 			}
 		}
 
@@ -49,7 +54,7 @@ namespace DrvSchool.Properties
 		[SpecialName]
 		internal static Bitmap GetLogoImage()
 		{
-			return null;
+			return (Bitmap)ResourceManager.GetObject("logo", resourceCulture);
 		}
 
 		internal static Bitmap MainImage
@@ -57,7 +62,7 @@ namespace DrvSchool.Properties
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return (Bitmap)ResourceManager.GetObject("main", resourceCulture);
 			}
 		}
 
@@ -65,14 +70,14 @@ namespace DrvSchool.Properties
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static Bitmap GetPhotoImage()
 		{
-			return null;
+			return (Bitmap)ResourceManager.GetObject("photo", resourceCulture);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[SpecialName]
 		internal static Bitmap GetBarcodeImage()
 		{
-			return null;
+			return (Bitmap)ResourceManager.GetObject("barcode", resourceCulture);
 		}
 	}
 }

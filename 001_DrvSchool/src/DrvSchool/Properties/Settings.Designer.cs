@@ -14,7 +14,7 @@ namespace DrvSchool.Properties
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return defaultInstance;
 			}
 		}
 

@@ -1,0 +1,9 @@
+namespace DrvSchool
+{
+    /// <summary>
+    /// Type of Login.cardBridge; nothing calls a member of it.
+    /// </summary>
+    public class DllInvoke
+    {
+    }
+}
