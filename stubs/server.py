@@ -1,16 +1,10 @@
-"""Stand-in for the driving school's web server, for trying and testing the driver on this machine.
-
-python3 stubs/server.py [port]  (127.0.0.1, port 8080 by default)
-POST /login checks users.json (account -> MD5 of the password, and the data the account gets);
-data values starting with "/" get this server's base URL, and url (the main page) is added.
-GET serves files from www/ and prints the Cookie header of the request.
-"""
-import hashlib
+"""Stand-in for the driving school's server: python3 stubs/server.py [port] (127.0.0.1, default 8080).
+POST /login checks users.json; GET serves www/ and prints the request's Cookie header."""
 import json
 import os
 import sys
 from http.server import HTTPServer, SimpleHTTPRequestHandler
-from urllib.parse import parse_qs
+from urllib.parse import parse_qsl
 
 HERE = os.path.dirname(os.path.abspath(__file__))
 
@@ -24,21 +18,15 @@ class Handler(SimpleHTTPRequestHandler):
         super().do_GET()
 
     def do_POST(self):
-        if self.path != "/login":
-            self.send_error(404)
-            return
-        form = parse_qs(self.rfile.read(int(self.headers.get("Content-Length", 0))).decode())
-        user = form.get("user", [""])[0]
+        form = dict(parse_qsl(self.rfile.read(int(self.headers["Content-Length"])).decode()))
         with open(os.path.join(HERE, "users.json"), encoding="utf-8") as f:
-            account = json.load(f).get(user)
-        if account is None or account["pwd"] != form.get("pwd", [""])[0]:
-            answer = {"code": 1, "msg": "Неверный логин или пароль"}
-        else:
+            account = json.load(f).get(form.get("user"))
+        answer = {"code": 1, "msg": "Неверный логин или пароль"}
+        if self.path == "/login" and account and account["pwd"] == form.get("pwd"):
             base = "http://%s:%d" % self.server.server_address
             data = {k: base + v if v.startswith("/") else v for k, v in account["data"].items()}
-            data["url"] = base + "/index.html"
-            answer = {"code": 0, "data": data}
-        print("POST /login user=%s mac=%s code=%d" % (user, form.get("mac", [""])[0], answer["code"]), flush=True)
+            answer = {"code": 0, "data": dict(data, url=base + "/index.html")}
+        print("POST %s user=%s mac=%s code=%d" % (self.path, form.get("user"), form.get("mac"), answer["code"]), flush=True)
         body = json.dumps(answer, ensure_ascii=False).encode()
         self.send_response(200)
         self.send_header("Content-Type", "application/json; charset=utf-8")

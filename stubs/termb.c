@@ -1,7 +1,5 @@
-/* Stand-in for termb.dll, the ID-card reader's library (a device), built to libtermb.so.
- * The card on the reader is the file named by TERMB_CARD: lines key=value with name, sex, nation,
- * birthday, address, idcode, department, startdate, enddate and an optional photo=path. No variable
- * or no file means no card. Only the entries the program calls. */
+/* Stand-in for termb.dll, the ID-card reader (a device), built to libtermb.so. The card on the
+ * reader is the file named by TERMB_CARD (lines key=value, photo=path optional); none: no card. */
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
@@ -23,40 +21,30 @@ int CVR_CloseComm(void) { return 1; }
 int CVR_Authenticate(void)
 {
 	FILE *f = open_card();
-	if (!f)
-		return 0;
-	fclose(f);
-	return 1;
+	return f && !fclose(f);
 }
 
-/* Reads the card's fields and, as readers do, writes its photo to zp.bmp in the current folder. */
+/* Reads the card; as readers do, its photo goes to zp.bmp in the current folder. */
 int CVR_Read_Content(int active)
 {
 	char line[600];
-	FILE *f = open_card();
+	size_t n;
+	FILE *f = open_card(), *in, *out;
 	if (!f)
 		return 0;
 	memset(card, 0, sizeof card);
 	while (fgets(line, sizeof line, f)) {
-		char *value = strchr(line, '=');
-		if (!value)
-			continue;
-		*value++ = 0;
-		value[strcspn(value, "\r\n")] = 0;
+		line[strcspn(line, "\r\n")] = 0;
 		for (int i = 0; i < 10; i++)
-			if (strcmp(line, keys[i]) == 0)
-				snprintf(card[i], sizeof card[i], "%s", value);
+			if (strncmp(line, keys[i], (n = strlen(keys[i]))) == 0 && line[n] == '=')
+				snprintf(card[i], sizeof card[i], "%s", line + n + 1);
 	}
 	fclose(f);
-	if (card[9][0]) {
-		FILE *in = fopen(card[9], "rb"), *out = in ? fopen("zp.bmp", "wb") : NULL;
-		size_t n;
-		while (out && (n = fread(line, 1, sizeof line, in)) > 0)
+	if (card[9][0] && (in = fopen(card[9], "rb")) && (out = fopen("zp.bmp", "wb"))) {
+		while ((n = fread(line, 1, sizeof line, in)) > 0)
 			fwrite(line, 1, n, out);
-		if (out)
-			fclose(out);
-		if (in)
-			fclose(in);
+		fclose(out);
+		fclose(in);
 	}
 	return 1;
 }
@@ -65,10 +53,8 @@ int CVR_Read_Content(int active)
 static int field(int i, unsigned char *data, int *length)
 {
 	int n = (int)strlen(card[i]);
-	if (n > *length)
-		n = *length;
-	memcpy(data, card[i], n);
-	*length = n;
+	*length = n < *length ? n : *length;
+	memcpy(data, card[i], *length);
 	return 1;
 }
 

@@ -16,7 +16,7 @@ namespace Update_GARNOVO
             this.path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, path);
         }
 
-        // The value of key= in [section]; "" when absent or when there is no file.
+        // The value of key in [section]; "" when absent.
         public string IniReadValue(string section, string key)
         {
             List<string> lines = ReadLines();
@@ -25,7 +25,7 @@ namespace Update_GARNOVO
             return at < 0 ? "" : lines[at].Substring(lines[at].IndexOf('=') + 1).Trim();
         }
 
-        // Replaces the key in its section, or adds the key or section (and the file); other lines stay.
+        // Replaces the key, or adds key, section or file; other lines stay.
         public void IniWriteValue(string section, string key, string value)
         {
             List<string> lines = ReadLines();
@@ -33,15 +33,10 @@ namespace Update_GARNOVO
             int at = Find(lines, section, key, out end);
             if (at >= 0)
                 lines[at] = key + "=" + value;
-            else
-            {
-                if (end < 0)
-                {
-                    lines.Add("[" + section + "]");
-                    end = lines.Count;
-                }
+            else if (end >= 0)
                 lines.Insert(end, key + "=" + value);
-            }
+            else
+                lines.AddRange(new[] { "[" + section + "]", key + "=" + value });
             File.WriteAllLines(path, lines);
         }
 
@@ -50,8 +45,7 @@ namespace Update_GARNOVO
             return File.Exists(path) ? new List<string>(File.ReadAllLines(path)) : new List<string>();
         }
 
-        // Index of the key's line in the section, or -1; end is the line after the section's last
-        // entry, or -1 when there is no such section.
+        // The key's line in the section or -1; end: after the section's last entry, -1 without it.
         private static int Find(List<string> lines, string section, string key, out int end)
         {
             end = -1;
@@ -60,18 +54,13 @@ namespace Update_GARNOVO
             {
                 string line = lines[i].Trim();
                 if (line.StartsWith("["))
-                {
                     inSection = line == "[" + section + "]";
-                    if (inSection)
-                        end = i + 1;
-                }
-                else if (inSection && line.Length > 0)
-                {
+                else if (!inSection || line == "")
+                    continue;
+                else if (line.Split('=')[0].Trim() == key)
+                    return i;
+                if (inSection)
                     end = i + 1;
-                    int eq = line.IndexOf('=');
-                    if (eq > 0 && line.Substring(0, eq).Trim() == key)
-                        return i;
-                }
             }
             return -1;
         }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Specialized;
+using System.Linq;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -84,8 +85,9 @@ namespace DrvSchool
             {
                 NameValueCollection form = new NameValueCollection();
                 form["user"] = textBox1.Text;
-                form["pwd"] = Md5(textBox2.Text);
-                form["mac"] = MacAddress();
+                form["pwd"] = BitConverter.ToString(MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(textBox2.Text))).Replace("-", "").ToLower();
+                // The physical address of the first interface that is not the loopback.
+                form["mac"] = NetworkInterface.GetAllNetworkInterfaces().First(item => item.NetworkInterfaceType != NetworkInterfaceType.Loopback).GetPhysicalAddress().ToString();
                 byte[] answer = new WebClient().UploadValues(common.getValue("host") + "/login", form);
                 JObject result = JObject.Parse(Encoding.UTF8.GetString(answer));
                 if ((int)result["code"] != 0)
@@ -107,151 +109,54 @@ namespace DrvSchool
             }
         }
 
-        private static string Md5(string text)
-        {
-            using (MD5 md5 = MD5.Create())
-            {
-                return BitConverter.ToString(md5.ComputeHash(Encoding.UTF8.GetBytes(text))).Replace("-", "").ToLower();
-            }
-        }
-
-        // The physical address of the first network interface that is not the loopback.
-        private static string MacAddress()
-        {
-            foreach (NetworkInterface item in NetworkInterface.GetAllNetworkInterfaces())
-            {
-                if (item.NetworkInterfaceType != NetworkInterfaceType.Loopback)
-                {
-                    return item.GetPhysicalAddress().ToString();
-                }
-            }
-            return "";
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
         private void InitializeComponent()
         {
-            this.textBox1 = new System.Windows.Forms.TextBox();
-            this.textBox2 = new System.Windows.Forms.TextBox();
-            this.panel1 = new System.Windows.Forms.Panel();
-            this.label1 = new System.Windows.Forms.Label();
-            this.panel2 = new System.Windows.Forms.Panel();
-            this.checkBox1 = new System.Windows.Forms.CheckBox();
-            Label title = new System.Windows.Forms.Label();
-            Label login = new System.Windows.Forms.Label();
-            Label account = new System.Windows.Forms.Label();
-            Label password = new System.Windows.Forms.Label();
-            this.panel1.SuspendLayout();
-            this.panel2.SuspendLayout();
-            this.SuspendLayout();
-            // 
-            // panel1
-            // 
-            this.panel1.BackColor = System.Drawing.Color.FromArgb(45, 108, 181);
-            this.panel1.Controls.Add(title);
-            this.panel1.Controls.Add(this.label1);
-            this.panel1.Dock = System.Windows.Forms.DockStyle.Top;
-            this.panel1.Name = "panel1";
-            this.panel1.Size = new System.Drawing.Size(360, 40);
-            this.panel1.MouseDown += new System.Windows.Forms.MouseEventHandler(this.panel1_MouseDown);
-            this.panel1.MouseMove += new System.Windows.Forms.MouseEventHandler(this.panel1_MouseMove);
-            this.panel1.MouseUp += new System.Windows.Forms.MouseEventHandler(this.panel1_MouseUp);
-            // 
-            // title
-            // 
-            title.AutoSize = true;
-            title.ForeColor = System.Drawing.Color.White;
-            title.Location = new System.Drawing.Point(12, 12);
-            title.Text = "Вход в систему";
-            // 
-            // label1
-            // 
-            this.label1.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.label1.Font = new System.Drawing.Font("Microsoft Sans Serif", 14F);
-            this.label1.ForeColor = System.Drawing.Color.White;
-            this.label1.Location = new System.Drawing.Point(326, 6);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(28, 28);
-            this.label1.Text = "×";
-            this.label1.Click += new System.EventHandler(this.label1_Click);
-            // 
-            // account
-            // 
-            account.AutoSize = true;
-            account.Location = new System.Drawing.Point(30, 73);
-            account.Text = "Логин";
-            // 
-            // password
-            // 
-            password.AutoSize = true;
-            password.Location = new System.Drawing.Point(30, 113);
-            password.Text = "Пароль";
-            // 
-            // textBox1
-            // 
-            this.textBox1.Location = new System.Drawing.Point(100, 70);
-            this.textBox1.Name = "textBox1";
-            this.textBox1.Size = new System.Drawing.Size(220, 22);
-            // 
-            // textBox2
-            // 
-            this.textBox2.Location = new System.Drawing.Point(100, 110);
-            this.textBox2.Name = "textBox2";
-            this.textBox2.PasswordChar = '*';
-            this.textBox2.Size = new System.Drawing.Size(220, 22);
-            // 
-            // checkBox1
-            // 
-            this.checkBox1.AutoSize = true;
-            this.checkBox1.Location = new System.Drawing.Point(100, 146);
-            this.checkBox1.Name = "checkBox1";
-            this.checkBox1.Text = "Запомнить пароль";
-            // 
-            // panel2
-            // 
-            this.panel2.BackColor = System.Drawing.Color.FromArgb(45, 108, 181);
-            this.panel2.Controls.Add(login);
-            this.panel2.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.panel2.Location = new System.Drawing.Point(60, 184);
-            this.panel2.Name = "panel2";
-            this.panel2.Size = new System.Drawing.Size(240, 36);
-            this.panel2.Click += new System.EventHandler(this.panel2_Click);
-            // 
-            // login
-            // 
-            login.Dock = System.Windows.Forms.DockStyle.Fill;
-            login.ForeColor = System.Drawing.Color.White;
-            login.Text = "Войти";
-            login.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            login.Click += new System.EventHandler(this.panel2_Click);
-            // 
-            // Login
-            // 
-            this.ClientSize = new System.Drawing.Size(360, 250);
-            this.Controls.Add(this.panel1);
-            this.Controls.Add(account);
-            this.Controls.Add(password);
-            this.Controls.Add(this.textBox1);
-            this.Controls.Add(this.textBox2);
-            this.Controls.Add(this.checkBox1);
-            this.Controls.Add(this.panel2);
-            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
-            this.Name = "Login";
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.Text = "Вход";
-            this.panel1.ResumeLayout(false);
-            this.panel1.PerformLayout();
-            this.panel2.ResumeLayout(false);
-            this.ResumeLayout(false);
-            this.PerformLayout();
+            Label signIn = new Label();
+            textBox1 = new TextBox();
+            textBox2 = new TextBox();
+            panel1 = new Panel();
+            label1 = new Label();
+            panel2 = new Panel();
+            checkBox1 = new CheckBox();
+            SuspendLayout();
+            panel1.BackColor = Color.FromArgb(45, 108, 181);
+            panel1.Controls.Add(label1);
+            panel1.Dock = DockStyle.Top;
+            panel1.Size = new Size(360, 40);
+            panel1.MouseDown += panel1_MouseDown;
+            panel1.MouseMove += panel1_MouseMove;
+            panel1.MouseUp += panel1_MouseUp;
+            label1.Font = new Font("Microsoft Sans Serif", 14F);
+            label1.ForeColor = Color.White;
+            label1.Location = new Point(326, 6);
+            label1.Size = new Size(28, 28);
+            label1.Text = "×";
+            label1.Click += label1_Click;
+            textBox1.Location = new Point(60, 70);
+            textBox1.Size = new Size(240, 22);
+            textBox2.Location = new Point(60, 110);
+            textBox2.PasswordChar = '*';
+            textBox2.Size = new Size(240, 22);
+            checkBox1.AutoSize = true;
+            checkBox1.Location = new Point(60, 146);
+            checkBox1.Text = "Запомнить пароль";
+            panel2.BackColor = Color.FromArgb(45, 108, 181);
+            panel2.Controls.Add(signIn);
+            panel2.Location = new Point(60, 184);
+            panel2.Size = new Size(240, 36);
+            panel2.Click += panel2_Click;
+            signIn.Dock = DockStyle.Fill;
+            signIn.ForeColor = Color.White;
+            signIn.Text = "Войти";
+            signIn.TextAlign = ContentAlignment.MiddleCenter;
+            signIn.Click += panel2_Click;
+            ClientSize = new Size(360, 250);
+            Controls.AddRange(new Control[] { panel1, textBox1, textBox2, checkBox1, panel2 });
+            FormBorderStyle = FormBorderStyle.None;
+            StartPosition = FormStartPosition.CenterScreen;
+            Text = "Вход";
+            ResumeLayout(false);
+            PerformLayout();
         }
     }
 }

@@ -199,9 +199,7 @@ namespace DrvSchool
 
 		private delegate int CardFieldReader(ref byte data, ref int length);
 
-		/// <summary>
-		/// One field of the card just read: the reader gives GB2312 bytes and their length.
-		/// </summary>
+		// One field of the card just read, GB2312 bytes as the reader gives them.
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static string ReadCardField(CardFieldReader read)
 		{
@@ -270,11 +268,8 @@ namespace DrvSchool
 			}
 		}
 
-		/// <summary>
-		/// The document Print and PrintPre share: each PrintItem of the format draws the data's
-		/// value under its Name at X, Y plus the margins of config.ini, all in mm. The background
-		/// (a path or URL) covers the page in the preview, and in print only when printbg is "1".
-		/// </summary>
+		// Print and PrintPre's page: each item draws data[Name] at X + left, Y + top (mm). The
+		// background (path or URL) covers the page in the preview, in print only with printbg "1".
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private PrintDocument CreatePrintDocument(object printFormat, object printData, object background, bool preview)
 		{
@@ -306,8 +301,7 @@ namespace DrvSchool
 				{
 					e.Graphics.DrawImage(Image.FromStream(new MemoryStream(new WebClient().DownloadData(image))), e.PageBounds);
 				}
-				// Text goes in points (72 to the inch): Mono's printer output places text in points
-				// whatever the page unit.
+				// Points: Mono's printer output places text in points whatever the page unit.
 				e.Graphics.PageUnit = GraphicsUnit.Point;
 				foreach (Code.PrintItem item in page.PrintItemList)
 				{
@@ -480,41 +474,23 @@ namespace DrvSchool
 			close_main = new PictureBox();
 			panel2 = new Panel();
 			webBrowser1 = new WebBrowser();
-			panel1.SuspendLayout();
-			menuStrip1.SuspendLayout();
-			panel2.SuspendLayout();
 			SuspendLayout();
+			panel1.BackColor = Color.FromArgb(45, 108, 181);
 			panel1.BackgroundImage = Resources.MainImage;
-			panel1.BackgroundImageLayout = ImageLayout.Stretch;
-			panel1.Controls.Add(pictureBox1);
-			panel1.Controls.Add(main_title);
-			panel1.Controls.Add(menuStrip1);
-			panel1.Controls.Add(label1);
-			panel1.Controls.Add(label2);
-			panel1.Controls.Add(label3);
-			panel1.Controls.Add(label4);
-			panel1.Controls.Add(min_main);
-			panel1.Controls.Add(close_main);
+			panel1.Controls.AddRange(new Control[] { pictureBox1, main_title, menuStrip1, label1, label2, label3, label4, min_main, close_main });
 			panel1.Dock = DockStyle.Top;
-			panel1.Name = "panel1";
+			panel1.ForeColor = Color.White;
 			panel1.Size = new Size(1200, 64);
-			pictureBox1.BackColor = Color.Transparent;
 			pictureBox1.Image = Resources.GetLogoImage();
 			pictureBox1.Location = new Point(8, 8);
-			pictureBox1.Name = "pictureBox1";
 			pictureBox1.Size = new Size(48, 48);
 			main_title.AutoSize = true;
-			main_title.BackColor = Color.Transparent;
 			main_title.Font = new Font("Microsoft Sans Serif", 12f, FontStyle.Bold);
-			main_title.ForeColor = Color.White;
 			main_title.Location = new Point(64, 6);
-			main_title.Name = "main_title";
 			main_title.Text = "Драйвер автошколы";
-			menuStrip1.BackColor = Color.Transparent;
 			menuStrip1.Dock = DockStyle.None;
 			menuStrip1.Items.AddRange(new ToolStripItem[] { DA, BA, ID, Enter, Recharging, PrintItem });
 			menuStrip1.Location = new Point(60, 34);
-			menuStrip1.Name = "menuStrip1";
 			DA.Name = "DA";
 			DA.Text = "Архив";
 			DA.Click += DA_Click;
@@ -534,60 +510,34 @@ namespace DrvSchool
 			PrintItem.Text = "Настройка печати";
 			PrintItem.Click += Print_Click;
 			label1.AutoSize = true;
-			label1.BackColor = Color.Transparent;
-			label1.ForeColor = Color.White;
 			label1.Location = new Point(760, 12);
-			label1.Name = "label1";
 			label1.Text = "Пользователь:";
 			label2.AutoSize = true;
-			label2.BackColor = Color.Transparent;
-			label2.ForeColor = Color.White;
 			label2.Location = new Point(860, 12);
-			label2.Name = "label2";
 			label3.AutoSize = true;
-			label3.BackColor = Color.Transparent;
-			label3.ForeColor = Color.White;
 			label3.Location = new Point(760, 38);
-			label3.Name = "label3";
 			label4.AutoSize = true;
-			label4.BackColor = Color.Transparent;
-			label4.ForeColor = Color.White;
 			label4.Location = new Point(860, 38);
-			label4.Name = "label4";
-			min_main.Anchor = AnchorStyles.Top | AnchorStyles.Right;
 			min_main.BackColor = Color.LightSlateGray;
-			min_main.Cursor = Cursors.Hand;
 			min_main.Location = new Point(1136, 8);
-			min_main.Name = "min_main";
 			min_main.Size = new Size(24, 24);
 			min_main.Click += min_main_Click;
-			close_main.Anchor = AnchorStyles.Top | AnchorStyles.Right;
 			close_main.BackColor = Color.IndianRed;
-			close_main.Cursor = Cursors.Hand;
 			close_main.Location = new Point(1168, 8);
-			close_main.Name = "close_main";
 			close_main.Size = new Size(24, 24);
 			close_main.Click += close_main_Click;
 			panel2.Controls.Add(webBrowser1);
 			panel2.Dock = DockStyle.Fill;
-			panel2.Name = "panel2";
 			webBrowser1.Dock = DockStyle.Fill;
-			webBrowser1.Name = "webBrowser1";
 			webBrowser1.DocumentCompleted += WebBrowser_DocumentCompleted;
 			ClientSize = new Size(1200, 760);
 			Controls.Add(panel2);
 			Controls.Add(panel1);
 			FormBorderStyle = FormBorderStyle.None;
 			MainMenuStrip = menuStrip1;
-			Name = "Main";
 			StartPosition = FormStartPosition.CenterScreen;
 			Text = "Драйвер автошколы";
 			Load += Main_Load;
-			panel1.ResumeLayout(false);
-			panel1.PerformLayout();
-			menuStrip1.ResumeLayout(false);
-			menuStrip1.PerformLayout();
-			panel2.ResumeLayout(false);
 			ResumeLayout(false);
 		}
 

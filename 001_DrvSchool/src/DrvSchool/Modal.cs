@@ -62,8 +62,6 @@ namespace DrvSchool
 			Controls.Add(label1);
 			Controls.Add(button1);
 			FormBorderStyle = FormBorderStyle.FixedDialog;
-			MaximizeBox = false;
-			MinimizeBox = false;
 			Name = "Modal";
 			StartPosition = FormStartPosition.CenterScreen;
 			Text = "Сообщение";

@@ -91,7 +91,6 @@ namespace DrvSchool
 			button1.Click += Button_Filedown;
 			pictureBox1.Anchor = AnchorStyles.Top | AnchorStyles.Right;
 			pictureBox1.BackColor = System.Drawing.Color.IndianRed;
-			pictureBox1.Cursor = Cursors.Hand;
 			pictureBox1.Location = new System.Drawing.Point(768, 8);
 			pictureBox1.Name = "pictureBox1";
 			pictureBox1.Size = new System.Drawing.Size(24, 24);
