@@ -70,7 +70,7 @@ namespace DrvSchool.Tests
             process = Process.Start(new ProcessStartInfo("python3", TestSupport.Stubs + "/server.py " + port) { UseShellExecute = false, RedirectStandardOutput = true });
             process.OutputDataReceived += (sender, e) => { lock (log) log.AppendLine(e.Data); };
             process.BeginOutputReadLine();
-            while (!Log.Contains("serving"))
+            for (int i = 0; i < 100 && !Log.Contains("serving"); i++)
                 Thread.Sleep(100);
             common.setValue("host", Url);
         }

@@ -49,11 +49,9 @@ namespace DrvSchool
 			label1 = new Label();
 			SuspendLayout();
 			label1.Location = new System.Drawing.Point(12, 12);
-			label1.Name = "label1";
 			label1.Size = new System.Drawing.Size(316, 60);
 			label1.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			button1.Location = new System.Drawing.Point(130, 80);
-			button1.Name = "button1";
 			button1.Size = new System.Drawing.Size(80, 28);
 			button1.Text = "OK";
 			button1.Click += button1_Click;
@@ -62,7 +60,6 @@ namespace DrvSchool
 			Controls.Add(label1);
 			Controls.Add(button1);
 			FormBorderStyle = FormBorderStyle.FixedDialog;
-			Name = "Modal";
 			StartPosition = FormStartPosition.CenterScreen;
 			Text = "Сообщение";
 			ResumeLayout(false);

@@ -37,10 +37,8 @@ namespace DrvSchool
 			webBrowser1 = new WebBrowser();
 			SuspendLayout();
 			webBrowser1.Dock = DockStyle.Fill;
-			webBrowser1.Name = "webBrowser1";
 			ClientSize = new System.Drawing.Size(900, 700);
 			Controls.Add(webBrowser1);
-			Name = "PDFForm";
 			ResumeLayout(false);
 		}
 	}

@@ -79,30 +79,26 @@ namespace DrvSchool
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void InitializeComponent()
 		{
-			Button button1 = new Button();
+			Button download = new Button();
 			webBrowser1 = new WebBrowser();
 			pictureBox1 = new PictureBox();
 			SuspendLayout();
-			button1.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-			button1.Location = new System.Drawing.Point(680, 8);
-			button1.Name = "button1";
-			button1.Size = new System.Drawing.Size(80, 28);
-			button1.Text = "Скачать";
-			button1.Click += Button_Filedown;
+			download.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+			download.Location = new System.Drawing.Point(680, 8);
+			download.Size = new System.Drawing.Size(80, 28);
+			download.Text = "Скачать";
+			download.Click += Button_Filedown;
 			pictureBox1.Anchor = AnchorStyles.Top | AnchorStyles.Right;
 			pictureBox1.BackColor = System.Drawing.Color.IndianRed;
 			pictureBox1.Location = new System.Drawing.Point(768, 8);
-			pictureBox1.Name = "pictureBox1";
 			pictureBox1.Size = new System.Drawing.Size(24, 24);
 			pictureBox1.Click += pictureBox2_Click;
 			webBrowser1.Dock = DockStyle.Fill;
-			webBrowser1.Name = "webBrowser1";
 			ClientSize = new System.Drawing.Size(800, 600);
-			Controls.Add(button1);
+			Controls.Add(download);
 			Controls.Add(pictureBox1);
 			Controls.Add(webBrowser1);
 			FormBorderStyle = FormBorderStyle.None;
-			Name = "fullscreen";
 			WindowState = FormWindowState.Maximized;
 			ResumeLayout(false);
 		}
