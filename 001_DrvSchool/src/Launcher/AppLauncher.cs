@@ -1,9 +1,11 @@
 namespace Launcher {
     using System;
     using System.Windows.Forms;
+    using System.ComponentModel;
     using System.Diagnostics;
     using System.Runtime.CompilerServices;
     using System.Security.Principal;
+    using System.Text.RegularExpressions;
     using System.Threading;
     using DrvSchool;
 
@@ -35,11 +37,18 @@ namespace Launcher {
             } else {
                 ProcessStartInfo processStartInfo = new ProcessStartInfo();
                 processStartInfo.FileName = Application.ExecutablePath;
-                processStartInfo.Arguments = string.Join(" ", args);
+                // Each argument quoted, its quotes and the backslashes before them or the end escaped,
+                // so the elevated copy gets the same arguments.
+                processStartInfo.Arguments = string.Join(" ", Array.ConvertAll(args, arg =>
+                    "\"" + Regex.Replace(Regex.Replace(arg, @"(\\*)""", @"$1$1\"""), @"(\\+)$", "$1$1") + "\""));
                 // The "runas" verb asks Windows for elevation. The elevated copy starts again from
                 // Main and passes the administrator check.
                 processStartInfo.Verb = "runas";
-                Process.Start(processStartInfo);
+                try {
+                    Process.Start(processStartInfo);
+                } catch (Win32Exception) {
+                    // The user declined the elevation prompt: nothing starts, this copy ends.
+                }
                 // This unelevated instance then returns from Main and ends.
                 Application.Exit();
             }
