@@ -95,7 +95,7 @@ namespace DrvSchool.Tests
     {
         static JObject Card()
         {
-            return JObject.Parse((string)typeof(Main).GetField("firstValue", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null));
+            return JObject.Parse((string)typeof(Main).GetField("cardJson", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null));
         }
 
         [Fact]

@@ -51,9 +51,9 @@ namespace DrvSchool
 		/// <summary>
 		/// Static, so these values are shared by every Main instance and outlive any one window.
 		/// </summary>
-		private static string firstValue;
+		private static string cardJson;
 
-		private static string secondValue;
+		private static string photoBase64;
 
 		private static string thirdValue;
 
@@ -134,7 +134,7 @@ namespace DrvSchool
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void FillData()
 		{
-			JObject card = JObject.Parse(firstValue);
+			JObject card = JObject.Parse(cardJson);
 			label3.Text = (string)card["name"];
 			label4.Text = (string)card["idcode"];
 		}
@@ -174,11 +174,11 @@ namespace DrvSchool
 			card["startdate"] = ReadCardField(IdCardNative.GetStartDate);
 			card["enddate"] = ReadCardField(IdCardNative.GetEndDate);
 			ReadImageCard();
-			card["photo"] = secondValue;
+			card["photo"] = photoBase64;
 			IdCardNative.CVR_CloseComm();
-			firstValue = card.ToString(Formatting.None);
+			cardJson = card.ToString(Formatting.None);
 			FillData();
-			func_idcard(firstValue);
+			func_idcard(cardJson);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -187,13 +187,13 @@ namespace DrvSchool
 			// Readers write the photo of the card just read to zp.bmp in the current folder.
 			if (File.Exists("zp.bmp"))
 			{
-				secondValue = Convert.ToBase64String(File.ReadAllBytes("zp.bmp"));
+				photoBase64 = Convert.ToBase64String(File.ReadAllBytes("zp.bmp"));
 				return;
 			}
 			using (MemoryStream stream = new MemoryStream())
 			{
 				Resources.GetPhotoImage().Save(stream, ImageFormat.Png);
-				secondValue = Convert.ToBase64String(stream.ToArray());
+				photoBase64 = Convert.ToBase64String(stream.ToArray());
 			}
 		}
 
@@ -546,8 +546,8 @@ namespace DrvSchool
 		{
 			// Start as empty strings rather than null, so they can be compared or concatenated
 			// before anything assigns them.
-			firstValue = "";
-			secondValue = "";
+			cardJson = "";
+			photoBase64 = "";
 			thirdValue = "";
 		}
 	}
