@@ -17,11 +17,11 @@ namespace Launcher {
             Application.EnableVisualStyles();
             WindowsPrincipal windowsPrincipal = new WindowsPrincipal(current);
             if (windowsPrincipal.IsInRole(WindowsBuiltInRole.Administrator)) {
-                bool flag2;
-                // Named mutex shared across processes. flag2 is true only if this call created it,
+                bool createdNew;
+                // Named mutex shared across processes. createdNew is true only if this call created it,
                 // so a second running copy warns instead.
-                Mutex mutex = new Mutex(true, "DrvSchool", out flag2);
-                if (flag2) {
+                Mutex mutex = new Mutex(true, "DrvSchool", out createdNew);
+                if (createdNew) {
                     Application.EnableVisualStyles();
                     Application.SetCompatibleTextRenderingDefault(false);
                     var login = new Login();
