@@ -13,20 +13,20 @@ namespace Zalsanor
             uint datasize = 0;
             // This first call passes no buffer, so WinINet only reports the needed size in
             // datasize. Flag 8192 (INTERNET_COOKIE_HTTPONLY) also returns HttpOnly cookies.
-            if (InternetCookieNative.InternetGetCookieExW(uri.ToString(), (string)null, (StringBuilder)null, ref datasize, 8192U, IntPtr.Zero))
+            if (InternetCookieNative.InternetGetCookieExW(uri.ToString(), null, null, ref datasize, 8192U, IntPtr.Zero))
             {
                 if (datasize < 0)
-                    return (string)null;
+                    return null;
                 // The buffer capacity comes from the size call. The second call must pass the same
                 // URL and flags to get matching data.
                 StringBuilder lpszCookieData = new StringBuilder((int)datasize);
-                if (!InternetCookieNative.InternetGetCookieExW(uri.ToString(), (string)null, lpszCookieData, ref datasize, 8192U, IntPtr.Zero))
-                    return (string)null;
+                if (!InternetCookieNative.InternetGetCookieExW(uri.ToString(), null, lpszCookieData, ref datasize, 8192U, IntPtr.Zero))
+                    return null;
                 if (lpszCookieData.Length > 0)
                     return lpszCookieData.ToString();
             }
             // Returns null when there are no cookies or when either call fails.
-            return (string)null;
+            return null;
         }
     }
 }
