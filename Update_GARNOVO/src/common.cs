@@ -30,9 +30,9 @@ namespace Update_GARNOVO
         //设置config.ini配置
         public static void setValue(string key,string value) 
         {
-            ini read_config = new ini("config.ini");
+            ini write_config = new ini("config.ini");
             // This writes into the same "conf" section that getValue reads.
-            read_config.IniWriteValue("conf", key, value);
+            write_config.IniWriteValue("conf", key, value);
         }
     }
 }
